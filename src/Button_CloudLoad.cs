@@ -4,7 +4,7 @@ public class Button_CloudLoad : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		RefreshVariables();
 	}
 	
 	// Update is called once per frame

@@ -127,6 +127,11 @@ public class Car_Movement : MonoBehaviour {
 
 	void FixedUpdate()
 	{
+		if(!rewinding)
+		{
+			StoreReplay();
+			StoreShadow();
+		}
 	}
 
 	void OnCollisionEnter(Collision col)

@@ -192,6 +192,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                     trails.transform.localEulerAngles = Vector3.zero;
                     if (PlayerPrefs.GetInt("SFX", 1) == 1 && audio.isPlaying == false && carScript.state != "crashed")
                     {
+                        audio.Play();
                     }
                 }
 				
@@ -227,6 +228,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                     trails.transform.localEulerAngles = Vector3.zero;
                     if (PlayerPrefs.GetInt("SFX", 1) == 1 && audio.isPlaying == false && carScript.state != "crashed")
                     {
+                        audio.Play();
                     }
                 }
 
