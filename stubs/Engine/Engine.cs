@@ -15,7 +15,6 @@ namespace UnityEngine
 		// Exceptions thrown by script code, kept so that tests can fail on them.
 		public static readonly List<Exception> errors = new List<Exception>();
 		public static readonly HashSet<string> keys = new HashSet<string>();
-		public static int frameCount;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -24,7 +23,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static string activeScene, nextScene;
-		static int building;
+		static int building, frameCount;
 
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public float wakeTime; public int wakeFrame; }
 

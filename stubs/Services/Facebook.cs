@@ -21,7 +21,7 @@ namespace Facebook.Unity
 
 		public static void Init() { IsInitialized = true; }
 
-		public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
+		public static void ShareLink(Uri contentURL, string contentTitle, string contentDescription, FacebookDelegate<IShareResult> callback)
 		{
 			posts++;
 			UnityEngine.Debug.Log("shared " + contentURL);

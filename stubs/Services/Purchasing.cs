@@ -3,15 +3,14 @@
 // UnityPurchasing.PayForTest() makes the next purchase go through.
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum ProductType { NonConsumable }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { PaymentDeclined }
 	public enum InitializationFailureReason { PurchasingUnavailable }
 
-	public interface IPurchasingModule { }
 	public interface IExtensionProvider { }
 
-	public class StandardPurchasingModule : IPurchasingModule
+	public class StandardPurchasingModule
 	{
 		public static StandardPurchasingModule Instance() { return new StandardPurchasingModule(); }
 	}
@@ -19,7 +18,6 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id;
-		public ProductType type;
 	}
 
 	public class Product
@@ -36,11 +34,11 @@ namespace UnityEngine.Purchasing
 	{
 		internal readonly System.Collections.Generic.List<Product> products = new System.Collections.Generic.List<Product>();
 
-		public static ConfigurationBuilder Instance(IPurchasingModule first) { return new ConfigurationBuilder(); }
+		public static ConfigurationBuilder Instance(StandardPurchasingModule module) { return new ConfigurationBuilder(); }
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			products.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+			products.Add(new Product { definition = new ProductDefinition { id = id } });
 			return this;
 		}
 	}
