@@ -98,20 +98,22 @@ public class MenuTests : Play
 	{
 		Assert.Equal(1, Control.levelsUnlocked);
 		Assert.Equal(new List<int> { 1 }, Control.carsUnlocked);
-		Control.coins = 120;
-		Control.distTrack2 = 77;
+		// Every whole-number field of the file gets its own value.
+		string[] fields = { "coins", "trackCoins", "gems", "bestTrack1", "distTrack1", "distTrack2", "distTrack3", "removeAds", "levelsUnlocked", "totalDistance", "totalCrashes", "carsWasted", "totalCoins" };
+		for (int i = 0; i < fields.Length; i++) typeof(GameControl).GetField(fields[i]).SetValue(Control, 10 + i);
 		Control.carsUnlocked.Add(5);
 		Control.shadowPosTrack1.Add(new Vector3(1, 2, 3));
-		Control.removeAds = 1;
+		Control.shadowRotTrack1.Add(new Vector3(0, 90, 0));
+		Control.adTimeSpan = new System.TimeSpan(1, 2, 3);
 		Control.LocalSave();
 		Assert.True(File.Exists(Path.Combine(data, "playerInfo.dat")));
 
 		Relaunch();
-		Assert.Equal(120, Control.coins);
-		Assert.Equal(77, Control.distTrack2);
+		Assert.Equal(fields.Select((f, i) => (object)(10 + i)), fields.Select(f => typeof(GameControl).GetField(f).GetValue(Control)));
 		Assert.Equal(new List<int> { 1, 5 }, Control.carsUnlocked);
 		Assert.Equal(2f, Control.shadowPosTrack1[0].y);
-		Assert.Equal(1, Control.removeAds);
+		Assert.Equal(90f, Control.shadowRotTrack1[0].y);
+		Assert.Equal(new System.TimeSpan(1, 2, 3), Control.adTimeSpan);
 		Assert.Equal(2, Control.version);
 	}
 
