@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f) { if (Alive(obj)) Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object target) { ((target as Component)?.gameObject ?? (GameObject)target).transform.root.gameObject.kept = true; }
+		public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
 
 		// Prefabs are rebuilt by the builder the host registered, then named NAME(Clone).
 		public static Object Instantiate(Object original)
@@ -139,7 +139,6 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
 		// The world pose is kept, as with Unity's default.
 		public void SetParent(Transform newParent)
