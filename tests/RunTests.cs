@@ -40,6 +40,20 @@ public class RunTests : Play
 		Run("release Panel_Thumb", "frames 200");
 		Assert.InRange(Thumb.turnAngle, -1f, 1f);
 		Assert.False(Thumb.smoke.emission.enabled);
+		Assert.Contains("sound: Panel_Thumb SFX_Skid", Run("drag Panel_Thumb -600 0", "frames 30"));
+		Assert.True(Thumb.turnAngle > 23);
+		Assert.True(Thumb.smoke.emission.enabled);
+	}
+
+	[Fact]
+	public void SmokeAndTrailsCanBeSwitchedOff()
+	{
+		Run("tap Button_Settings", "tap Text_SmokeAndTrails/Button_Toggle", "tap Button_Back");
+		Drive(20);
+		Assert.Null(Find("Smoke"));
+		Assert.Null(Find("Trails"));
+		Run("drag Panel_Thumb 600 0", "frames 30");
+		Assert.True(Thumb.turnAngle < -23);
 	}
 
 	[Fact]
@@ -186,6 +200,8 @@ public class RunTests : Play
 		float far = Vector3.Distance(coin.transform.position, target.position);
 		Run("frames 10");
 		Assert.True(Vector3.Distance(coin.transform.position, target.position) < far);
+		Run("enter Prefab_Coin(Clone) Wall");
+		Assert.True(coin);
 		Run("enter Prefab_Coin(Clone) Body");
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { Control.coins, Control.trackCoins, Control.totalCoins });
 		Assert.False(coin);
