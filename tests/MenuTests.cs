@@ -122,6 +122,9 @@ public class MenuTests : Play
 	{
 		using (FileStream file = File.Create(Path.Combine(data, "playerInfo.dat")))
 			new BinaryFormatter().Serialize(file, new List<string> { "not progress" });
-		Assert.Throws<SerializationException>(() => Control.LoadDataFromFile());
+		Relaunch();
+		Assert.IsType<SerializationException>(Assert.Single(Engine.errors));
+		Assert.Equal(0, Control.coins);
+		Engine.errors.Clear();
 	}
 }

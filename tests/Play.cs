@@ -16,6 +16,7 @@ public abstract class Play : IDisposable
 	protected Play()
 	{
 		Console.SetOut(output);
+		Engine.errors.Clear();
 		Host.Start(data);
 	}
 

@@ -31,14 +31,14 @@ namespace UnityEngine
 		public static void Reset(string dataPath)
 		{
 			foreach (GameObject o in objects.ToList()) DestroyNow(o);
-			behaviours.Clear(); routines.Clear(); doomed.Clear(); pending.Clear(); errors.Clear(); keys.Clear();
+			behaviours.Clear(); routines.Clear(); doomed.Clear(); pending.Clear(); keys.Clear();
 			Time.timeScale = 1f; Time.time = 0f; frameCount = 0;
 			activeScene = nextScene = null; building = 0;
 			Application.persistentDataPath = dataPath;
 		}
 
 		// Runs builder; the new objects then get Awake and OnEnable, active ones in creation order.
-		public static GameObject Build(Func<GameObject> builder)
+		internal static GameObject Build(Func<GameObject> builder)
 		{
 			building++;
 			GameObject root;
