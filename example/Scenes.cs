@@ -182,10 +182,12 @@ public static class Scenes
 		Label("Text_Price");
 		Label("Text_Coins");
 		Make("Image_Lock").AddComponent<Image>();
-		Make("Facebook_Lock").AddComponent<Image>();
+		GameObject facebookLock = Make("Facebook_Lock");
+		facebookLock.AddComponent<Image>();
 		OnClick(Make("Button_Buy"), scroll.BuyCar);
 		FacebookManager facebook = Make("FacebookManager").AddComponent<FacebookManager>();
-		OnClick(Make("Button_Share"), facebook.ShareGameLinkToFacebook);
+		// On the lock, so that a share is only offered while the Facebook car is shown locked.
+		OnClick(Make("Button_Share", facebookLock), facebook.ShareGameLinkToFacebook);
 		Back(b => b.DoThing);
 	}
 

@@ -72,12 +72,18 @@ public class GarageTests : Play
 	public void SharingUnlocksTheFacebookCar()
 	{
 		OpenGarage();
+		// Another car shown: no share is offered, so it can't be unlocked that way.
+		Run("tap \"Scroll View_Cars/Button_Car_30\"", "frames 60");
+		Assert.Contains("error: no object Button_Share", Run("tap Button_Share"));
+		Assert.DoesNotContain(30, Control.carsUnlocked);
 		Run("tap \"Scroll View_Cars/Button_Car_14\"", "frames 60");
 		Assert.True(Shown("Facebook_Lock"));
 		Assert.False(Shown("Image_Lock"));
 		Run("tap Button_Share");
 		Assert.Contains(14, Control.carsUnlocked);
 		Assert.False(Shown("Facebook_Lock") || Shown("Image_Lock_14"));
+		Run("tap \"Scroll View_Cars/Button_Car_14\"", "frames 1");
+		Assert.Equal(14, PlayerPrefs.GetInt("SelectedCar"));
 		Relaunch();
 		OpenGarage();
 		Assert.False(Shown("Image_Lock_14"));
