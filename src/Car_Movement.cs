@@ -42,6 +42,7 @@ public class Car_Movement : MonoBehaviour {
 	public Transform COM;
 
 	public int dist = 0;
+	float exactDist;
 	public Text distText;
 	public Scene sceneScript;
 	public GameObject explosion;
@@ -73,6 +74,7 @@ public class Car_Movement : MonoBehaviour {
 
 		//CAR MOVEMENT
 		dist = 0;
+		exactDist = 0;
 		n = 0;
 		tempN = 0;
 		// The Garage has no distance text; there the car is made kinematic and this script
@@ -136,6 +138,8 @@ public class Car_Movement : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col)
 	{
+		// A car that has already crashed is kinematic until ResetCar, so it starts no second retry screen.
+		if(rb.isKinematic) return;
 		// Hitting the road, enemies, coins or temp objects never ends the run; any other collider
 		// does.
 		if(col.collider.tag == "Road" || col.collider.tag == "EnemyCol" || col.collider.tag == "temp" || col.collider.tag == "Coin")
@@ -215,9 +219,9 @@ public class Car_Movement : MonoBehaviour {
 			// previousPos must be read before it is overwritten below; carVel and dist both
 			// measure movement since the last frame.
 			carVel = (transform.position - previousPos)/Time.deltaTime;
-			// Each frame's distance is rounded to a whole number before adding, so frames that
-			// move less than half a unit add nothing to dist.
-			dist += Convert.ToInt32(Vector3.Distance(transform.position, previousPos));
+			// The exact distance is kept, so dist counts whole units however short each frame's move.
+			exactDist += Vector3.Distance(transform.position, previousPos);
+			dist = (int)exactDist;
 
 			// SmoothDamp with a 0.6 second smoothing time makes steering lag behind COM instead of
 			// snapping.
@@ -377,6 +381,7 @@ public class Car_Movement : MonoBehaviour {
 
 		GameObject.FindGameObjectWithTag("ThumbPanel").GetComponent<Thumb>().Reset();
 	    dist = 0;
+		exactDist = 0;
 	}
 
 	

@@ -37,12 +37,12 @@ public class Coin : MonoBehaviour {
             // SFX defaults to 1, so sound plays unless the setting was explicitly saved as off.
             if (PlayerPrefs.GetInt("SFX", 1) == 1)
             {
-                GetComponent<AudioSource>().Play();
+                AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
             }
             GameControl.control.coins += 1;
             GameControl.control.trackCoins += 1;
             GameControl.control.totalCoins += 1;
-            // The coin is destroyed in the same frame it plays its sound.
+            // The sound plays from its own object, so it goes on after the coin is destroyed.
             Destroy(gameObject);
         }
     }

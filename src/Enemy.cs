@@ -198,11 +198,12 @@ public class Enemy : MonoBehaviour {
 
 
     /// <summary>
-    /// Any trigger entered is treated as a waypoint. The car then aims at the previous waypoint and
-    /// wraps from index 0 to index 198, the last of the 199.
+    /// On entering a waypoint the car aims at the previous waypoint, wrapping from index 0 to index
+    /// 198, the last of the 199. Other triggers leave the target alone.
     /// </summary>
     private void OnTriggerEnter(Collider col)
     {
+        if (!wayPointObj.Contains(col.gameObject)) return;
         currWayPoint = col.transform;
         if (wayPointObj.IndexOf(currWayPoint.gameObject) == 0)
         {
@@ -210,8 +211,6 @@ public class Enemy : MonoBehaviour {
         }
         else
         {
-            // A trigger not in the list gives an index of -1, so this line reads index -2 and
-            // throws.
             currWayPoint = wayPointObj[wayPointObj.IndexOf(currWayPoint.gameObject) - 1].transform;
         }
     }

@@ -243,7 +243,7 @@ public class GameControl : MonoBehaviour
     /// <summary>
     /// Time of first load, used to know how long we've played for with additional loads
     /// </summary>
-    private DateTime mLoadedTime;
+    private DateTime mLoadedTime = DateTime.Now;
 
     /// <summary>
     /// Gift System Variables
@@ -276,7 +276,7 @@ public class GameControl : MonoBehaviour
     public bool signIn;
     
     /// <summary>
-    /// Awake runs on the first instance and on duplicates that are being destroyed.
+    /// Awake sets up the first instance; duplicates are destroyed.
     /// </summary>
     private void Awake()
     {
@@ -288,9 +288,10 @@ public class GameControl : MonoBehaviour
         }
         else if (control != this)
         {
-            // The duplicate continues after Destroy and still touches the scene and reloads the
-            // file, because Destroy takes effect at the end of the frame.
+            // Destroy takes effect at the end of the frame, so the duplicate returns here and leaves
+            // the singleton's timers, data and sign-in alone.
             Destroy(gameObject);
+            return;
         }
 
         if (Application.platform == RuntimePlatform.Android)
@@ -339,9 +340,8 @@ public class GameControl : MonoBehaviour
             carsUnlocked.Add(1);
         }
 
-        // GameObject.Find returns null when LockSystem is absent, so this line throws before the
-        // null check below can help.
-        lockScript = GameObject.Find("LockSystem").GetComponent<LockSystem>();
+        // GameObject.Find returns null when LockSystem is absent, and then no lock is set up.
+        lockScript = GameObject.Find("LockSystem")?.GetComponent<LockSystem>();
 
         if (lockScript != null)
         {
@@ -465,11 +465,12 @@ public class GameControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Cloud bytes overwrite the local file before being parsed, so bad cloud data replaces the
-    /// local save even if the load fails.
+    /// Cloud bytes are read once before they overwrite the local file, so cloud data that can't be
+    /// read throws and leaves the local save as it was.
     /// </summary>
     public void ConvertBytesIntoFileStream()
     {
+        _ = (PlayerData)new BinaryFormatter { Binder = new PlayerDataBinder() }.Deserialize(new MemoryStream(savedData));
         //Write all data to file
         File.WriteAllBytes(Application.persistentDataPath + "/playerInfo.dat", savedData);
 
@@ -485,12 +486,12 @@ public class GameControl : MonoBehaviour
         // The binder limits which types the file may create, so a file naming any other type
         // throws a SerializationException.
         bf.Binder = new PlayerDataBinder();
-        FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
+        using FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
 
         // we create the same type of instance used on the save and we equal it to the deserialize version of the file
         PlayerData data = new PlayerData();
         // A new install is handled by the caller's File.Exists check. A corrupt or empty file
-        // throws here and the stream stays open.
+        // throws here, and the using declaration closes the stream.
         data = (PlayerData)bf.Deserialize(file);
         file.Close();
 

@@ -3,6 +3,11 @@ using UnityEngine.UI;
 
 public class LockSystem : MonoBehaviour {
 
+	// Each scene's locks are set up here, as GameControl's Awake only runs in the first scene.
+	void Start () {
+		Setup();
+	}
+
 	/// <summary>
 	/// Hides the lock and whitens the button of every unlocked car; scenes without them are left
 	/// alone.

@@ -293,7 +293,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 turnPos = Map(diffX, dragThreshold, maxSteering, 0, -6);
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, Map(diffX, dragThreshold, maxSteering, 0, -60), ref SmoothVelocity, 0.06f);
                 // The helper sits 6 units along -forward, rotated by turnAngle about up.
-                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (COM.parent.forward * -6);
+                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
                 currentEulerAngle = COM.localEulerAngles;
             }
             else
@@ -302,7 +302,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 // Clamped so that turnFactor below tops out at -1.
                 deltaX2 = maxSteering;
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, -60, ref SmoothVelocity, 0.06f);
-                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (COM.parent.forward * -6);
+                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
                 currentEulerAngle = COM.localEulerAngles;
             }
 
@@ -313,7 +313,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
             {
                 turnPos = Map(diffX, -dragThreshold, -maxSteering, 0, 6);
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, Map(diffX, -dragThreshold, -maxSteering, 0, 60), ref SmoothVelocity, 0.06f);
-                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (COM.parent.forward * -6);
+                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
                 currentEulerAngle = COM.localEulerAngles;
             }
             else
@@ -321,7 +321,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
 
                 deltaX2 = -maxSteering;
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, 60, ref SmoothVelocity, 0.06f);
-                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (COM.parent.forward * -6);
+                turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
                 currentEulerAngle = COM.localEulerAngles;
             }
         }
@@ -330,7 +330,7 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
             
             // Recentres more slowly (0.15 s) than steering responds (0.06 s).
             turnAngle = Mathf.SmoothDamp(turnAngle, 0f, ref SmoothVelocity, 0.15f);
-            turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (COM.parent.forward * -6);
+            turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
             
         }
 

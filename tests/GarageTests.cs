@@ -137,6 +137,14 @@ public class GarageTests : Play
 		Assert.Equal("950", Text("Text_TotalDistance_No"));
 		Relaunch();
 		Assert.Equal(950, Control.totalDistance);
+
+		// Cloud data that can't be read leaves the local save alone.
+		File.WriteAllBytes(Path.Combine(data, "cloud", "playerInfo"), new byte[] { 1, 2, 3 });
+		Run("tap Button_Stats", "tap Button_CloudLoad");
+		Assert.Single(Engine.errors);
+		Engine.errors.Clear();
+		Relaunch();
+		Assert.Equal(950, Control.totalDistance);
 	}
 
 	[Fact]

@@ -109,6 +109,8 @@ public class MenuTests : Play
 		Assert.True(File.Exists(Path.Combine(data, "playerInfo.dat")));
 
 		Relaunch();
+		// Another scene's GameControl leaves the loaded one alone.
+		Run("tap Button_Start");
 		Assert.Equal(fields.Select((f, i) => (object)(10 + i)), fields.Select(f => typeof(GameControl).GetField(f).GetValue(Control)));
 		Assert.Equal(new List<int> { 1, 5 }, Control.carsUnlocked);
 		Assert.Equal(2f, Control.shadowPosTrack1[0].y);

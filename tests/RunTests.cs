@@ -14,14 +14,15 @@ public class RunTests : Play
 		Car_Movement car = Drive(100);
 		Quaternion wheel = car.wheelsTrans[0].localRotation;
 		Run("frames 1");
-		Assert.True(car.transform.position.z < -30);
-		Assert.True(car.dist > 30);
+		Assert.True(car.transform.position.z > 30);
+		// Every frame's move counts, however short.
+		Assert.InRange(car.dist, car.transform.position.z - 2, car.transform.position.z);
 		Assert.Equal(car.dist.ToString(), Text("Text_Distance"));
 		Assert.NotEqual(wheel, car.wheelsTrans[0].localRotation);
 		Assert.Equal(40f, car.moveSpeed);
 		// Speed steps by a tenth every 2000 of distance.
-		Run("frames 4000");
-		Assert.InRange(car.dist, 3999, 4900);
+		Run("frames 5000");
+		Assert.InRange(car.dist, 3999, 4100);
 		Assert.Equal(44f, car.moveSpeed, 3);
 	}
 
@@ -36,6 +37,8 @@ public class RunTests : Play
 		Assert.True(Thumb.smoke.emission.enabled);
 		Assert.Equal(com, Thumb.trails.transform.parent);
 		Assert.Contains("sound: Panel_Thumb SFX_Skid", output);
+		// The turn helper stays six units behind in the turned helper's own frame.
+		Assert.True(car.transform.Find("Helper/TurnHelper").localPosition == Quaternion.AngleAxis(Thumb.turnAngle, Vector3.up) * new Vector3(0, 0, -6));
 
 		Run("release Panel_Thumb", "frames 200");
 		Assert.InRange(Thumb.turnAngle, -1f, 1f);
@@ -138,7 +141,7 @@ public class RunTests : Play
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(Find("Panel_ScoreMenu"));
 		Assert.InRange(car.dist, 0, 1);
-		Assert.InRange(car.transform.position.z, -1f, 0f);
+		Assert.InRange(car.transform.position.z, 0f, 1f);
 		Run("frames 50");
 		Assert.True(car.dist > 5);
 
@@ -205,6 +208,7 @@ public class RunTests : Play
 		Run("enter Prefab_Coin(Clone) Body");
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { Control.coins, Control.trackCoins, Control.totalCoins });
 		Assert.False(coin);
+		Assert.Contains(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying && s.clip.name == "SFX_Coin");
 	}
 
 	[Fact]
@@ -217,6 +221,8 @@ public class RunTests : Play
 		Run("enter Prefab_Enemy(Clone) Waypoint_050");
 		Assert.Equal("Waypoint_049", enemy.currWayPoint.name);
 		Run("enter Prefab_Enemy(Clone) Waypoint_001");
+		Assert.Equal("Waypoint_199", enemy.currWayPoint.name);
+		Run("enter Prefab_Enemy(Clone) Body");
 		Assert.Equal("Waypoint_199", enemy.currWayPoint.name);
 		Run("stay TurnHelper_Enemy_Left Body");
 		Assert.True(enemy.rb.angularVelocity.y > 0);

@@ -96,7 +96,8 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 	}
 
-	public class AudioClip : Object { }
+	// A blank placeholder sound, one second long.
+	public class AudioClip : Object { public float length = 1f; }
 	public class Sprite : Object { }
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
@@ -126,6 +127,17 @@ namespace UnityEngine
 		}
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
+
+		// Plays the clip from a new object at the point, destroyed once the clip has played.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject player = new GameObject("One shot audio");
+			player.transform.position = position;
+			AudioSource source = player.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Destroy(player, clip.length);
+		}
 	}
 
 	public enum ForceMode { Force, Impulse }
