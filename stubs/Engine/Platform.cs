@@ -96,8 +96,7 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 	}
 
-	// A blank placeholder sound, one second long.
-	public class AudioClip : Object { public float length = 1f; }
+	public class AudioClip : Object { }
 	public class Sprite : Object { }
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
@@ -128,7 +127,8 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
 
-		// Plays the clip from a new object at the point, destroyed once the clip has played.
+		// Plays the clip from a new object at the point, destroyed a second later, as a blank
+		// placeholder clip lasts a second.
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
 			GameObject player = new GameObject("One shot audio");
@@ -136,7 +136,7 @@ namespace UnityEngine
 			AudioSource source = player.AddComponent<AudioSource>();
 			source.clip = clip;
 			source.Play();
-			Destroy(player, clip.length);
+			Destroy(player, 1f);
 		}
 	}
 
