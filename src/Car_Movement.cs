@@ -427,8 +427,8 @@ public class Car_Movement : MonoBehaviour {
 	/// </summary>
 	void StoreShadow()
 	{
-		shadowPos.Add((SerializableVector3)transform.position);
-		shadowRot.Add((SerializableVector3)transform.eulerAngles);
+		shadowPos.Add(transform.position);
+		shadowRot.Add(transform.eulerAngles);
 		shadowIndex++;
 	}
 }

@@ -1040,7 +1040,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/Car_3", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 2) {
@@ -1052,7 +1052,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/Car_2", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 4) {
@@ -1064,7 +1064,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/Car_4", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 5) {
@@ -1078,7 +1078,7 @@ public class Car_Scroll : MonoBehaviour {
 				// From car 5 on, all cars share one palette texture. Only cars 1 to 4 have their
 				// own "Textures/Car_N", which matches the <=4 split in SetLocks.
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 6) {
@@ -1090,7 +1090,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 7) {
@@ -1102,7 +1102,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 8) {
@@ -1114,7 +1114,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 9) {
@@ -1126,7 +1126,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 10) {
@@ -1138,7 +1138,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 11) {
@@ -1150,7 +1150,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 12) {
@@ -1162,7 +1162,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 13) {
@@ -1174,7 +1174,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 14) {
@@ -1186,7 +1186,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 15) {
@@ -1198,7 +1198,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 16) {
@@ -1210,7 +1210,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 17) {
@@ -1222,7 +1222,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 18) {
@@ -1234,7 +1234,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 19) {
@@ -1246,7 +1246,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 20) {
@@ -1258,7 +1258,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 21) {
@@ -1270,7 +1270,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 22) {
@@ -1282,7 +1282,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 23) {
@@ -1294,7 +1294,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 24) {
@@ -1306,7 +1306,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 25) {
@@ -1318,7 +1318,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 26) {
@@ -1330,7 +1330,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 27) {
@@ -1342,7 +1342,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 28) {
@@ -1354,7 +1354,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 29) {
@@ -1366,7 +1366,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		} else if (carSelTemp == 30) {
@@ -1378,7 +1378,7 @@ public class Car_Scroll : MonoBehaviour {
 				imageLock.gameObject.SetActive (false);
 				tempMat.shader = Shader.Find ("Unlit/Texture");
 				tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-				((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+				GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 				GameControl.control.LocalSave ();
 			}
 		}
@@ -1413,7 +1413,7 @@ public class Car_Scroll : MonoBehaviour {
 		facebookLock.gameObject.SetActive (false);
 		tempMat.shader = Shader.Find ("Unlit/Texture");
 		tempMat.mainTexture = Resources.Load ("Textures/PaletteTexture", typeof(Texture2D)) as Texture2D;
-		((UnityEngine.UI.Image)GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ()).color = Color.white;
+		GameObject.Find ("Button_Car_" + (carSelTemp).ToString ()).GetComponent<UnityEngine.UI.Image> ().color = Color.white;
 		GameControl.control.LocalSave ();
 	}
 
