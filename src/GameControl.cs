@@ -489,10 +489,9 @@ public class GameControl : MonoBehaviour
         using FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
 
         // we create the same type of instance used on the save and we equal it to the deserialize version of the file
-        PlayerData data = new PlayerData();
         // A new install is handled by the caller's File.Exists check. A corrupt or empty file
         // throws here, and the using declaration closes the stream.
-        data = (PlayerData)bf.Deserialize(file);
+        PlayerData data = (PlayerData)bf.Deserialize(file);
         file.Close();
 
         //now we give the corresponding values to our variables

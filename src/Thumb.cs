@@ -267,7 +267,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
 
 	public void RotateCar()
 	{
-        Vector3 currentEulerAngle = Vector3.zero;
         // This is reset to zero on every call, so SmoothDampAngle never carries velocity across
         // frames.
         float SmoothVelocity = 0f;
@@ -280,7 +279,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
         // COM aims at where turnHelper was left last frame, so it lags the helper by one frame.
         COM.LookAt(turnHelper);
         deltaX2 = dragPosX * sensitivity;
-        currentEulerAngle = Vector3.zero;
        
         float diffX = deltaX2;
 
@@ -294,7 +292,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, Map(diffX, dragThreshold, maxSteering, 0, -60), ref SmoothVelocity, 0.06f);
                 // The helper sits 6 units along -forward, rotated by turnAngle about up.
                 turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
-                currentEulerAngle = COM.localEulerAngles;
             }
             else
             {
@@ -303,7 +300,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 deltaX2 = maxSteering;
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, -60, ref SmoothVelocity, 0.06f);
                 turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
-                currentEulerAngle = COM.localEulerAngles;
             }
 
         }
@@ -314,7 +310,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 turnPos = Map(diffX, -dragThreshold, -maxSteering, 0, 6);
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, Map(diffX, -dragThreshold, -maxSteering, 0, 60), ref SmoothVelocity, 0.06f);
                 turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
-                currentEulerAngle = COM.localEulerAngles;
             }
             else
             {
@@ -322,7 +317,6 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
                 deltaX2 = -maxSteering;
                 turnAngle = Mathf.SmoothDampAngle(turnAngle, 60, ref SmoothVelocity, 0.06f);
                 turnHelper.localPosition = Quaternion.AngleAxis(turnAngle, Vector3.up) * (Vector3.forward * -6);
-                currentEulerAngle = COM.localEulerAngles;
             }
         }
         else
