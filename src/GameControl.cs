@@ -308,10 +308,10 @@ public class GameControl : MonoBehaviour
         giftStartTime = System.DateTime.Now;
         adStartTime = System.DateTime.Now;
 
-        control.giftTimeSpan = new TimeSpan(0, 0, 0);
-        control.adTimeSpan = new TimeSpan(0, 0, 0);
+        control.giftTimeSpan = TimeSpan.Zero;
+        control.adTimeSpan = TimeSpan.Zero;
 
-        control.ratingGapTimeSpan = new TimeSpan(0, 0, 0);
+        control.ratingGapTimeSpan = TimeSpan.Zero;
         control.ratingStartTime = System.DateTime.Now;
 
         // Loading must come before the defaults below, or saved values would overwrite the forced

@@ -463,8 +463,8 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
 		wheelLeft.localEulerAngles = new Vector3(0f, -180, 0f);
 		wheelRight.localEulerAngles = new Vector3(0f, -180, 0f);
 		dragPosX = 0f;
-		COM.parent.localEulerAngles = new Vector3(0f, 0f, 0f);
-		COM.localEulerAngles = new Vector3(0f, 0f, 0f);
+		COM.parent.localEulerAngles = Vector3.zero;
+		COM.localEulerAngles = Vector3.zero;
 
 
         // Only x and y are reset, and the helper's z distance is kept.
