@@ -158,8 +158,8 @@ public class Thumb : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHan
         {
             if (SceneManager.GetActiveScene().name != "Garage")
             {
-                // Unparenting leaves the drawn trail in the world. Line 176 reattaches it to COM
-                // on turns past 15°.
+                // Unparenting leaves the drawn trail in the world. The turn branches below reattach
+                // it to COM on turns past 15°.
                 trails.transform.parent = null;
                 audio.Stop();
             }

@@ -150,9 +150,9 @@ namespace UnityEngine.UI
             float x = effectDistance.x * scale;
             float y = effectDistance.y * scale;
 
-            // Each pass shadows everything present so far and doubles the list, so eight passes
-            // give 256 times the original vertex count. The original stays last in draw order. The
-            // start and end locals are updated but each call passes verts.Count as its end.
+            // Each pass turns the unshifted copy that the previous pass appended into a shadow and
+            // appends it again, so eight passes give nine times the original vertex count. The
+            // original stays last in draw order. Each call passes verts.Count as its end.
             int start = 0;
             int end = verts.Count;
             ApplyShadow(verts, effectColor, start, verts.Count, x, y);
